@@ -1,0 +1,18 @@
+namespace DoodleJump_Projekt
+{
+    internal static class Program
+    {
+        /// <summary>
+        ///  The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            // To customize application configuration such as set high DPI settings or default font,
+            // see https://aka.ms/applicationconfiguration.
+            ApplicationConfiguration.Initialize();
+            // Blocks until the form closes; Close() in the loss dialog ends the program.
+            Application.Run(new Form1());
+        }
+    }
+}
