@@ -1,10 +1,67 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DoodleJump_Projekt
 {
     public partial class Form1 : Form
     {
+        private List<Plattform> plattform_list = new List<Plattform>();
+        private Random _rndGen = new Random();
+
+        public Form1()
+        {
+            InitializeComponent();
+            SpawnStartPlattforms();
+            tmr_Game.Start();
+        }
+
+        private void Form1_KeyDown(object sender, KeyEventArgs e)
+        {
+            doodle.MoveDoodle(doodle, e, ClientSize.Width);
+        }
+
+        private void tmr_Game_Tick(object sender, EventArgs e)
+        {
+            foreach (var plattform in plattform_list)
+            {
+                if (plattform.CheckCollision(doodle))
+                {
+                    doodle.Jump();
+                }
+            }
+
+            // Rising above the upper third scrolls the platforms down by the doodle's speed.
+            bool scroll = doodle.Top <= ClientSize.Height / 3 && doodle.SpeedY < 0;
+            if (scroll)
+            {
+                foreach (var plattform in plattform_list)
+                {
+                    plattform.Top -= doodle.SpeedY;
+                }
+            }
+            doodle.Update(scroll);
+
+            foreach (var plattform in plattform_list.Where(p => p.Top > ClientSize.Height).ToList())
+            {
+                plattform_list.Remove(plattform);
+                this.Controls.Remove(plattform);
+            }
+
+            // Fills the view upward, one platform every 100 pixels, about one in five blue.
+            for (int y = plattform_list.Min(p => p.Top) - 100; y > -100; y -= 100)
+            {
+                SpawnPlattforms(_rndGen.Next(5) == 0 ? Color.Blue : Color.Green, y);
+            }
+
+            foreach (var bluePlattform in plattform_list.OfType<BluePlattform>())
+            {
+                bluePlattform.MoveBluePlattform(bluePlattform, ClientSize.Width);
+            }
+        }
+
         public void SpawnStartPlattforms()
         {
             Plattform startPlattform = new Plattform();
@@ -28,7 +85,7 @@ namespace DoodleJump_Projekt
         }
         public void SpawnPlattforms(Color backcolor, int y)
         {
-            Plattform plattform = new Plattform();
+            Plattform plattform = backcolor == Color.Blue ? new BluePlattform() : new Plattform();
             plattform.Size = new Size(200, 5);
             plattform.BackColor = backcolor;
             plattform.Left = _rndGen.Next(0, ClientSize.Width - plattform.Width);

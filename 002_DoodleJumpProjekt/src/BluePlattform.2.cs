@@ -1,0 +1,7 @@
+namespace DoodleJump_Projekt
+{
+    partial class BluePlattform
+    {
+        public int SetVelocity = 15;
+    }
+}
