@@ -223,17 +223,17 @@ namespace DoodleJump_Projekt
 				int zufall = _rndGen.Next(1, 101); // Alle Prozentzahl von Plattformen außer normalen sind Zufall
 
 				// Brown share rises from 1% by one point per 25 score, capped at 30%.
-				int wOrK = Math.Min(30, 1 + (Score / 25)); // 1 + .../25 ist damit die braune (K) später schwieriger zu treffen ist, je öfters man springt
+				int brownMax = Math.Min(30, 1 + (Score / 25)); // 1 + .../25 ist damit die braune später schwieriger zu treffen ist, je öfters man springt
 				// Blue starts at 100 (1%) and falls to 70 (31%) at Score 750.
-				int zOrB = Math.Max(70, 100 - (Score / 25));
+				int blueMin = Math.Max(70, 100 - (Score / 25));
 
-                // Jeder Prozentbereich: braun (≤wOrK), grün (wOrK<x<zOrB), blau (≥zOrB)
+                // Jeder Prozentbereich: braun (≤brownMax), grün (brownMax<x<blueMin), blau (≥blueMin)
 
-				if (zufall <= wOrK)
+				if (zufall <= brownMax)
 				{
 					SpawnPlattforms(Color.Brown, spawnPoint);
 				}
-				else if (zufall >= zOrB)
+				else if (zufall >= blueMin)
 				{
 					SpawnPlattforms(Color.Blue, spawnPoint);
 				}
