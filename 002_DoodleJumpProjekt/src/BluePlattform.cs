@@ -14,10 +14,10 @@ namespace DoodleJump_Projekt
                 case 0:
                     // Speed is a third of SetVelocity, truncated; a SetVelocity of 7 gives 2
                     // pixels per tick, and anything below 3 gives 0.
-                    bluep.Left += (int)((float)SetVelocity / 3);
+                    bluep.Left += SetVelocity / 3;
                     break;
                 case 1:
-                    bluep.Left -= (int)((float)SetVelocity / 3);
+                    bluep.Left -= SetVelocity / 3;
                     break;
             }
 
