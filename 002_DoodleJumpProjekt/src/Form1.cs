@@ -66,7 +66,7 @@ namespace DoodleJump_Projekt
         {
             Plattform startPlattform = new Plattform();
             startPlattform.Size = new Size(200, 5);
-            startPlattform.BackColor = Color.FromArgb(255, 255, 255, 255);
+            startPlattform.BackColor = Color.White;
             startPlattform.Left = ClientSize.Width / 2 - startPlattform.Width / 2;
             startPlattform.Top = ClientSize.Height - 200;
             startPlattform.Tag = "startPlattform";
