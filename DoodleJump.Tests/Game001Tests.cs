@@ -39,10 +39,12 @@ public class Game001Tests
         using (var form = new Form1())
         {
             var doodle = DoodleOf(form);
+            var start = Of<Plattform>(form).Single(p => p.Top == 950);
+            Of<Plattform>(form).Where(p => p != start).ToList().ForEach(p => p.Left = -1000);
             Tick(form);
             Tick(form);
             Assert.Equal((721, 2), (doodle.Top, doodle.SpeedY));
-            FallOnto(form, Of<Plattform>(form).Single(p => p.Top == 950));
+            FallOnto(form, start);
             Assert.Equal(-29, doodle.SpeedY);
             Assert.InRange(doodle.Bottom + 30, 950, 977);
         }
