@@ -28,6 +28,7 @@ public class Game002Tests
         {
             Assert.Equal(new Point(325, 720), DoodleOf(form).Location);
             Assert.Equal(form.ClientSize.Height - 200, StartPlattformOf(form).Top);
+            Assert.Equal((Color.White, 250), (StartPlattformOf(form).BackColor, StartPlattformOf(form).Left));
             Tick(form);
             Assert.InRange(Of<Plattform>(form).Count, 10, 12);
             Assert.Contains(Of<Plattform>(form), p => p.Top <= 0);
@@ -123,12 +124,15 @@ public class Game002Tests
     }
 
     [Fact]
-    public void Rules_CollisionNeedsAnOverlapWithTheDoodlesTopAboveThePlattform()
+    public void Rules_CollisionNeedsAFallingOverlapWithTheDoodlesTopAboveThePlattform()
     {
         var plattform = new Plattform { Bounds = new Rectangle(100, 500, 200, 5) };
         var doodle = new Doodle { Bounds = new Rectangle(100, 502, 50, 50) };
         Assert.False(plattform.CheckCollision(doodle));
         doodle.Top = 300;
+        Assert.False(plattform.CheckCollision(doodle));
+        doodle.Top = 460;
+        doodle.SpeedY = -5;
         Assert.False(plattform.CheckCollision(doodle));
     }
 

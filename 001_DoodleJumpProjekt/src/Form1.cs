@@ -157,6 +157,7 @@ namespace DoodleJump_Projekt
 			foreach (Plattform plat in remove)
 			{
 				Plattforms.Remove(plat);
+				plat.Dispose();
 			}
 			#endregion
 
@@ -198,6 +199,8 @@ namespace DoodleJump_Projekt
 				if (Plattforms[i].Top > _CLIENTSIZEHEIGHT)
 				{
 					Controls.Remove(Plattforms[i]);
+					BluePlattforms.Remove(Plattforms[i] as BluePlattform);
+					Plattforms[i].Dispose();
 					Plattforms.RemoveAt(i);
 				}
 			}
@@ -266,7 +269,11 @@ namespace DoodleJump_Projekt
                     // Aufräumen des Clients
 					Plattforms.Clear(); 
                     BluePlattforms.Clear();
-					// Also removes the old Doodle panel, which is why a new one is created.
+					// Disposing also removes the old Doodle panel, which is why a new one is created.
+					for (int i = Controls.Count - 1; i >= 0; i--)
+					{
+						Controls[i].Dispose();
+					}
 					Controls.Clear();
                     // Score/Runde zurücksetzen, Controls neu hinzufügen
 					Score = 0;

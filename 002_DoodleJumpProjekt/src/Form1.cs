@@ -48,6 +48,7 @@ namespace DoodleJump_Projekt
             {
                 plattform_list.Remove(plattform);
                 this.Controls.Remove(plattform);
+                plattform.Dispose();
             }
 
             // Fills the view upward, one platform every 100 pixels, about one in five blue.
@@ -73,9 +74,9 @@ namespace DoodleJump_Projekt
             plattform_list.Add(startPlattform);
             this.Controls.Add(startPlattform);
 
-            // This runs over every platform already in the list, the start platform too, so its
-            // white colour and centred position are replaced.
-            foreach (var plattform in plattform_list)
+            // This runs over every platform already in the list but the start platform, which keeps
+            // its white colour and centred position.
+            foreach (var plattform in plattform_list.Where(p => p != startPlattform))
             {
                 plattform.BackColor = BackColor;
                 // The upper bound keeps the whole 200-pixel width on screen; Next throws if the

@@ -12,9 +12,9 @@ namespace DoodleJump_Projekt
 
         public bool CheckCollision(Doodle doodle)
         {
-            // Counts as a landing only when the doodle's top is above the platform's top, so
-            // touching from below never bounces; hidden platforms never collide.
-            if ((doodle.Bounds.IntersectsWith(this.Bounds)) && (doodle.Top < this.Top) && this.Visible)
+            // Counts as a landing only when the doodle falls and its top is above the platform's top,
+            // so touching or rising through from below never bounces; hidden platforms never collide.
+            if ((doodle.Bounds.IntersectsWith(this.Bounds)) && (doodle.Top < this.Top) && doodle.SpeedY >= 0 && this.Visible)
             {
                 return true;
             }
